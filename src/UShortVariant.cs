@@ -1,0 +1,153 @@
+using System;
+using System.Runtime.CompilerServices;
+
+internal sealed class UShortVariant : TypedValue
+{
+	private ushort value;
+
+	public ushort GetValue()
+	{
+		return this.value;
+	}
+
+	public void SetValue(ushort value)
+	{
+		this.value = value;
+	}
+
+	[SpecialName]
+	public override object GetValueObject()
+	{
+		return this.GetValue();
+	}
+
+	[SpecialName]
+	public override void SetValue(object value)
+	{
+		// These explicit casts are unchecked, so they wrap instead of throwing. For example, short
+		// -1 becomes 65535 and int 70000 becomes 4464 (70000 - 65536).
+		if (value is short)
+		{
+			this.SetValue((ushort)((short)value));
+			return;
+		}
+		if (value is int)
+		{
+			this.SetValue((ushort)((int)value));
+			return;
+		}
+		if (value is long)
+		{
+			this.SetValue((ushort)((long)value));
+			return;
+		}
+		if (value is uint)
+		{
+			this.SetValue((ushort)((uint)value));
+			return;
+		}
+		if (value is ulong)
+		{
+			this.SetValue((ushort)((ulong)value));
+			return;
+		}
+		if (value is float)
+		{
+			// The fraction is truncated, so 3.9f becomes 3. For values outside 0..65535 the
+			// unchecked result is unspecified.
+			this.SetValue((ushort)((float)value));
+			return;
+		}
+		if (value is double)
+		{
+			this.SetValue((ushort)((double)value));
+			return;
+		}
+		// Convert.ToUInt16 handles the other types. It throws OverflowException when out of range,
+		// and a null object gives 0.
+		this.SetValue(Convert.ToUInt16(value));
+	}
+
+	public override TypedValue Clone()
+	{
+		UShortVariant copy = new UShortVariant();
+		copy.SetValue(this.value);
+		copy.SetTag(this.GetTag());
+		return copy;
+	}
+
+	[SpecialName]
+	public override ValueKind GetKind()
+	{
+		return ValueKind.UInt16;
+	}
+
+	public override TypedValue Merge(TypedValue a)
+	{
+		// The tag is copied before the kind check, so it has already changed when an unsupported
+		// kind throws below.
+		this.SetTag(a.GetTag());
+		switch (a.GetKind())
+		{
+		case ValueKind.Boolean:
+			this.SetValue((ushort)Convert.ToByte(((BoolValue)a).GetValue()));
+			break;
+		case ValueKind.Byte:
+			this.SetValue((ushort)((ByteVariant)a).Value());
+			break;
+		case ValueKind.Int16:
+			this.SetValue((ushort)((Int16Variant)a).Value());
+			break;
+		case ValueKind.Int32:
+			this.SetValue((ushort)((Int64Variant)a).GetValue());
+			break;
+		case ValueKind.Single:
+			this.SetValue((ushort)((SingleVariant)a).GetValue());
+			break;
+		case ValueKind.UInt16:
+			this.SetValue(((UShortVariant)a).GetValue());
+			break;
+		case ValueKind.UInt32:
+			this.SetValue((ushort)((DoubleVariant)a).GetValue());
+			break;
+		case ValueKind.Int64:
+			this.SetValue((ushort)((Int64Value)a).GetValue());
+			break;
+		case ValueKind.UInt64:
+			this.SetValue((ushort)((UInt64Variant)a).Value());
+			break;
+		case ValueKind.Decimal:
+			// Decimal goes through Convert, which rounds and throws on overflow. So 70000m throws,
+			// while the same value through a cast would wrap.
+			this.SetValue(Convert.ToUInt16(((DecimalVariant)a).GetValue()));
+			break;
+		case ValueKind.Char:
+			this.SetValue(Convert.ToUInt16(((CharVariant)a).GetValue()));
+			break;
+		case ValueKind.IntPtr:
+			this.SetValue((ushort)((int)((IntPtrVariant)a).GetValue()));
+			break;
+		case ValueKind.UIntPtr:
+			this.SetValue((ushort)((uint)((UIntPtrValue)a).GetValue()));
+			break;
+		case ValueKind.Float:
+			this.SetValue((ushort)((FloatValue)a).GetValue());
+			break;
+		case ValueKind.Double:
+			this.SetValue((ushort)((DoubleValue)a).GetValue());
+			break;
+		default:
+		case ValueKind.Object:
+		case ValueKind.String:
+		case ValueKind.Null:
+		case ValueKind.Array:
+		case ValueKind.Reference:
+		case ValueKind.Method:
+		case ValueKind.Field:
+		case ValueKind.Type:
+			throw new ArgumentOutOfRangeException();
+		}
+		// The result is this instance mutated in place, not a new value.
+		return this;
+	}
+}
