@@ -521,7 +521,7 @@ internal sealed class Int16Variant : TypedValue
         value = a_;
     }
 
-    public override object BoxedValue()
+    public override object GetValueObject()
     {
         return Value();
     }
@@ -578,11 +578,11 @@ internal sealed class Int16Variant : TypedValue
         Int16Variant copy = new Int16Variant();
         copy.Value(value);
         // The tag is carried over as well, so the clone matches the source in both value and tag.
-        copy.Tag(Tag());
+        copy.SetTag(GetTag());
         return copy;
     }
 
-    public override ValueKind Kind()
+    public override ValueKind GetKind()
     {
         return ValueKind.Int16;
     }
@@ -595,24 +595,24 @@ internal sealed class Int16Variant : TypedValue
     {
         // The tag is taken before the kind is checked, so an unsupported kind still replaces the
         // tag before the exception is thrown.
-        Tag(a_.Tag());
-        switch (a_.Kind())
+        SetTag(a_.GetTag());
+        switch (a_.GetKind())
         {
             case ValueKind.Boolean:
                 // True becomes 1 and false becomes 0.
-                Value((short)System.Convert.ToByte(((BoolValue)a_).Value()));
+                Value((short)System.Convert.ToByte(((BoolValue)a_).GetValue()));
                 break;
             case ValueKind.Byte:
                 Value((short)((ByteVariant)a_).Value());
                 break;
             case ValueKind.SByte:
-                Value((short)((SingleVariant)a_).Value());
+                Value((short)((SingleVariant)a_).GetValue());
                 break;
             case ValueKind.Int16:
                 Value(((Int16Variant)a_).Value());
                 break;
             case ValueKind.Int32:
-                Value((short)((Int64Variant)a_).Value());
+                Value((short)((Int64Variant)a_).GetValue());
                 break;
             case ValueKind.Int64:
                 Value((short)((Int64Value)a_).GetValue());
@@ -621,30 +621,30 @@ internal sealed class Int16Variant : TypedValue
                 // Decimal goes through Convert, so it rounds to the nearest even value (2.5m
                 // becomes 2) and throws OverflowException outside -32768..32767 instead of
                 // wrapping.
-                Value(System.Convert.ToInt16(((DecimalVariant)a_).Value()));
+                Value(System.Convert.ToInt16(((DecimalVariant)a_).GetValue()));
                 break;
             case ValueKind.UInt16:
                 Value((short)((UShortVariant)a_).GetValue());
                 break;
             case ValueKind.UInt32:
-                Value((short)((DoubleVariant)a_).Value());
+                Value((short)((DoubleVariant)a_).GetValue());
                 break;
             case ValueKind.UInt64:
                 Value((short)((UInt64Variant)a_).Value());
                 break;
             case ValueKind.Double:
-                Value((short)((DoubleValue)a_).Value());
+                Value((short)((DoubleValue)a_).GetValue());
                 break;
             case ValueKind.Single:
-                Value((short)((FloatValue)a_).Value());
+                Value((short)((FloatValue)a_).GetValue());
                 break;
             case ValueKind.IntPtr:
-                Value((short)(int)((IntPtrVariant)a_).Value());
+                Value((short)(int)((IntPtrVariant)a_).GetValue());
                 break;
             case ValueKind.Char:
                 // A char above 32767 throws OverflowException here, unlike the wrapping casts in
                 // the other cases.
-                Value(System.Convert.ToInt16(((CharVariant)a_).Value()));
+                Value(System.Convert.ToInt16(((CharVariant)a_).GetValue()));
                 break;
             default:
                 // Any kind not listed above is rejected.

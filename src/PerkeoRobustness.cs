@@ -22,7 +22,7 @@ internal sealed class MethodReference : TypedValue
         return this.GetMethod().MethodHandle.GetFunctionPointer();
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public override object BoxedValue()
+    public override object GetValueObject()
     {
         return this.GetMethod();
     }
@@ -32,16 +32,16 @@ internal sealed class MethodReference : TypedValue
         this.SetMethod((MethodBase)value);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public override ValueKind Kind()
+    public override ValueKind GetKind()
     {
         return ValueKind.Method;
     }
     public override TypedValue Merge(TypedValue value)
     {
-        // fd is taken from value before the kind check. A value that is then rejected still leaves
-        // its fd on this instance.
-        base.fd(value.fd());
-        ValueKind ct = value.Kind();
+        // The tag is taken from value before the kind check. A value that is then rejected still
+        // leaves its tag on this instance.
+        base.SetTag(value.GetTag());
+        ValueKind ct = value.GetKind();
         if (ct == ValueKind.Method)
         {
             this.SetMethod(((MethodReference)value).GetMethod());
@@ -50,12 +50,12 @@ internal sealed class MethodReference : TypedValue
         // Only another Method value can be merged. Every other kind throws.
         throw new ArgumentOutOfRangeException();
     }
-    public override TypedValue __nc3896a4e85281ba8bd75dadf()
+    public override TypedValue Clone()
     {
-        // The copy shares the same MethodBase and fd, and only the holder is new.
+        // The copy shares the same MethodBase and tag, and only the holder is new.
         MethodReference result = new MethodReference();
         result.SetMethod(this.method);
-        result.fd(base.fd());
+        result.SetTag(base.GetTag());
         return result;
     }
 }
@@ -76,32 +76,32 @@ public sealed class SettingsForm : Form
     private void Button1_Click(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "?c:aWgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "?c:aWgtgiE", args);
     }
     private void Button2_Click(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "ZbbGSgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "ZbbGSgtgiE", args);
     }
     private void HandleControlEvent(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "4Mon2gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "4Mon2gtgiE", args);
     }
     protected override void Dispose(bool disposing)
     {
         object[] args = new object[] { this, disposing };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "_Yr9IgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "_Yr9IgtgiE", args);
     }
     private void TestMethods()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "gXFs8gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "gXFs8gtgiE", args);
     }
     private void InitializeComponent()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "R*aXGgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "R*aXGgtgiE", args);
     }
 }
 /// <summary>
@@ -119,16 +119,16 @@ internal sealed class ObjectReference : AbstractVariant
         this.target = value;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public override ValueKind Kind()
+    public override ValueKind GetKind()
     {
         return ValueKind.Reference;
     }
     public override TypedValue Merge(TypedValue value)
     {
-        // As in the other holders, fd is overwritten before the kind check, even when the merge
+        // As in the other holders, the tag is overwritten before the kind check, even when the merge
         // then throws.
-        base.fd(value.fd());
-        ValueKind ct = value.Kind();
+        base.SetTag(value.GetTag());
+        ValueKind ct = value.GetKind();
         if (ct == ValueKind.Reference)
         {
             this.SetTarget(((ObjectReference)value).GetTarget());
@@ -136,13 +136,13 @@ internal sealed class ObjectReference : AbstractVariant
         }
         throw new ArgumentOutOfRangeException();
     }
-    public override TypedValue __nc3896a4e85281ba8bd75dadf()
+    public override TypedValue Clone()
     {
         ObjectReference result = new ObjectReference();
         // Both copies point at the same target, so changes inside that target are seen through
         // either one.
         result.SetTarget(this.GetTarget());
-        result.fd(base.fd());
+        result.SetTag(base.GetTag());
         return result;
     }
 }
@@ -182,7 +182,7 @@ internal sealed class ArrayValue : ArrayBase
     {
         this.GetElements().SetValue(value, this.GetIndices());
     }
-    public override TypedValue __nc3896a4e85281ba8bd75dadf()
+    public override TypedValue Clone()
     {
         ArrayValue result = new ArrayValue();
         result.SetElements(this.GetElements());
@@ -190,19 +190,19 @@ internal sealed class ArrayValue : ArrayBase
         // element that both holders address.
         result.SetIndices(this.GetIndices());
         result.vx(this.vx());
-        result.fd(base.fd());
+        result.SetTag(base.GetTag());
         return result;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public override ValueKind Kind()
+    public override ValueKind GetKind()
     {
         return ValueKind.ArrayElement;
     }
-    public override TypedValue CopyFrom(TypedValue value)
+    public override TypedValue Merge(TypedValue value)
     {
-        // fd is copied from value before the kind is checked.
-        base.fd(value.fd());
-        ValueKind ct = value.Kind();
+        // The tag is copied from value before the kind is checked.
+        base.SetTag(value.GetTag());
+        ValueKind ct = value.GetKind();
         if (ct == ValueKind.ArrayElement)
         {
             ArrayValue aetc = (ArrayValue)value;

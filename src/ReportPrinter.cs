@@ -40,31 +40,31 @@ internal sealed class ReportPrinter
     private void Prepare()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "/LB30gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "/LB30gtgiE", args);
     }
 
     public void SaveState()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "q&nJMgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "q&nJMgtgiE", args);
     }
 
     public void RestoreState()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "EZj/pgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "EZj/pgtgiE", args);
     }
 
     private void OnBeginPrint(object sender, PrintEventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "%c#mtgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "%c#mtgtgiE", args);
     }
 
     private void OnPrintPage(object sender, PrintPageEventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "pXn<ZgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "pXn<ZgtgiE", args);
     }
 
     private void ResizeRect(ref Rectangle rect, int left, int top, int right, int bottom)
@@ -76,7 +76,7 @@ internal sealed class ReportPrinter
         Stream stream = ResourceHost.GetResourceStream();
         try
         {
-            engine.asa(stream, ",LkQ,gtgiE", args);
+            engine.Execute(stream, ",LkQ,gtgiE", args);
         }
         finally
         {
@@ -93,7 +93,7 @@ internal sealed class ReportPrinter
         Stream stream = ResourceHost.GetResourceStream();
         try
         {
-            engine.asa(stream, "Q.FdKgtgiE", args);
+            engine.Execute(stream, "Q.FdKgtgiE", args);
         }
         finally
         {
@@ -105,19 +105,19 @@ internal sealed class ReportPrinter
     private void RightAlignText(PrintPageEventArgs e)
     {
         object[] args = new object[] { this, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "da6h-gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "da6h-gtgiE", args);
     }
 
     private void LeftAlignParamHeader(PrintPageEventArgs e)
     {
         object[] args = new object[] { this, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "e&^A&gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "e&^A&gtgiE", args);
     }
 
     private void LeftAlignText(PrintPageEventArgs e)
     {
         object[] args = new object[] { this, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "$Hh2^gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "$Hh2^gtgiE", args);
     }
 
     private void LeftAlignText(ref int c, PrintPageEventArgs e)
@@ -129,7 +129,7 @@ internal sealed class ReportPrinter
         Stream stream = ResourceHost.GetResourceStream();
         try
         {
-            engine.asa(stream, "=N'%QgtgiE", args);
+            engine.Execute(stream, "=N'%QgtgiE", args);
         }
         finally
         {
@@ -140,7 +140,7 @@ internal sealed class ReportPrinter
     private void LeftAlignSortedDic(int start, PrintPageEventArgs e)
     {
         object[] args = new object[] { this, start, e };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), ";Ou_&gtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), ";Ou_&gtgiE", args);
     }
 
     /// <summary>
@@ -212,7 +212,7 @@ internal sealed class ReportPrinter
         Stream stream = ResourceHost.GetResourceStream();
         try
         {
-            engine.asa(stream, key, args);
+            engine.Execute(stream, key, args);
         }
         finally
         {
@@ -232,7 +232,7 @@ internal sealed class ReportPrinter
         Stream stream = ResourceHost.GetResourceStream();
         try
         {
-            engine.asa(stream, "9.o#WgtgiE", args);
+            engine.Execute(stream, "9.o#WgtgiE", args);
         }
         finally
         {
@@ -252,6 +252,6 @@ internal sealed class ReportPrinter
     private void PrintSetup()
     {
         object[] args = new object[] { this };
-        ResourceHost.GetEngine().asa(ResourceHost.GetResourceStream(), "VCLBYgtgiE", args);
+        ResourceHost.GetEngine().Execute(ResourceHost.GetResourceStream(), "VCLBYgtgiE", args);
     }
 }
