@@ -20,7 +20,6 @@ internal enum ValueKind
     Int64,
     UInt64,
     Single,
-    Float,
     Double,
     Decimal,
     IntPtr,

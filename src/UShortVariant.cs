@@ -101,7 +101,7 @@ internal sealed class UShortVariant : TypedValue
 		case ValueKind.Int32:
 			this.SetValue((ushort)((Int64Variant)a).GetValue());
 			break;
-		case ValueKind.Single:
+		case ValueKind.SByte:
 			this.SetValue((ushort)((SingleVariant)a).GetValue());
 			break;
 		case ValueKind.UInt16:
@@ -130,7 +130,7 @@ internal sealed class UShortVariant : TypedValue
 		case ValueKind.UIntPtr:
 			this.SetValue((ushort)((uint)((UIntPtrValue)a).GetValue()));
 			break;
-		case ValueKind.Float:
+		case ValueKind.Single:
 			this.SetValue((ushort)((FloatValue)a).GetValue());
 			break;
 		case ValueKind.Double:
