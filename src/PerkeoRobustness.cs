@@ -125,8 +125,8 @@ internal sealed class ObjectReference : AbstractVariant
     }
     public override TypedValue Merge(TypedValue value)
     {
-        // As in the other holders, the tag is overwritten before the kind check, even when the merge
-        // then throws.
+        // As in the other holders, the tag is overwritten before the kind check, even when the
+        // merge then throws.
         base.SetTag(value.GetTag());
         ValueKind ct = value.GetKind();
         if (ct == ValueKind.Reference)
