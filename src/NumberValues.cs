@@ -53,7 +53,7 @@ internal sealed class ByteVariant : TypedValue
     }
 }
 
-internal sealed class SingleVariant : TypedValue
+internal sealed class SByteVariant : TypedValue
 {
     private sbyte value;
 
@@ -78,7 +78,7 @@ internal sealed class SingleVariant : TypedValue
     }
 }
 
-internal sealed class Int64Variant : TypedValue
+internal sealed class Int32Variant : TypedValue
 {
     private int value;
 
@@ -153,7 +153,7 @@ internal sealed class DecimalVariant : TypedValue
     }
 }
 
-internal sealed class DoubleVariant : TypedValue
+internal sealed class UInt32Variant : TypedValue
 {
     private uint value;
 

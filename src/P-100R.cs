@@ -606,13 +606,13 @@ internal sealed class Int16Variant : TypedValue
                 Value((short)((ByteVariant)a_).Value());
                 break;
             case ValueKind.SByte:
-                Value((short)((SingleVariant)a_).GetValue());
+                Value((short)((SByteVariant)a_).GetValue());
                 break;
             case ValueKind.Int16:
                 Value(((Int16Variant)a_).Value());
                 break;
             case ValueKind.Int32:
-                Value((short)((Int64Variant)a_).GetValue());
+                Value((short)((Int32Variant)a_).GetValue());
                 break;
             case ValueKind.Int64:
                 Value((short)((Int64Value)a_).GetValue());
@@ -627,7 +627,7 @@ internal sealed class Int16Variant : TypedValue
                 Value((short)((UShortVariant)a_).GetValue());
                 break;
             case ValueKind.UInt32:
-                Value((short)((DoubleVariant)a_).GetValue());
+                Value((short)((UInt32Variant)a_).GetValue());
                 break;
             case ValueKind.UInt64:
                 Value((short)((UInt64Variant)a_).Value());

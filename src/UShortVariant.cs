@@ -99,16 +99,16 @@ internal sealed class UShortVariant : TypedValue
 			this.SetValue((ushort)((Int16Variant)a).Value());
 			break;
 		case ValueKind.Int32:
-			this.SetValue((ushort)((Int64Variant)a).GetValue());
+			this.SetValue((ushort)((Int32Variant)a).GetValue());
 			break;
 		case ValueKind.SByte:
-			this.SetValue((ushort)((SingleVariant)a).GetValue());
+			this.SetValue((ushort)((SByteVariant)a).GetValue());
 			break;
 		case ValueKind.UInt16:
 			this.SetValue(((UShortVariant)a).GetValue());
 			break;
 		case ValueKind.UInt32:
-			this.SetValue((ushort)((DoubleVariant)a).GetValue());
+			this.SetValue((ushort)((UInt32Variant)a).GetValue());
 			break;
 		case ValueKind.Int64:
 			this.SetValue((ushort)((Int64Value)a).GetValue());

@@ -15,9 +15,9 @@ public class ValueHolderTests
     {
         return new TypedValue[]
         {
-            Holder<BoolValue>(true), Holder<ByteVariant>((byte)1), Holder<SingleVariant>((sbyte)1),
-            Holder<Int16Variant>(1), Holder<UShortVariant>(1), Holder<Int64Variant>(1),
-            Holder<DoubleVariant>(1u), Holder<Int64Value>(1L), Holder<UInt64Variant>(1UL),
+            Holder<BoolValue>(true), Holder<ByteVariant>((byte)1), Holder<SByteVariant>((sbyte)1),
+            Holder<Int16Variant>(1), Holder<UShortVariant>(1), Holder<Int32Variant>(1),
+            Holder<UInt32Variant>(1u), Holder<Int64Value>(1L), Holder<UInt64Variant>(1UL),
             Holder<DecimalVariant>(1m), Holder<FloatValue>(1.5f), Holder<DoubleValue>(1.5),
             Holder<IntPtrVariant>((IntPtr)1), Holder<CharVariant>('\u0001'),
         };
