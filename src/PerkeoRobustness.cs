@@ -21,17 +21,14 @@ internal sealed class MethodReference : TypedValue
         // This throws NullReferenceException if no method has been set.
         return this.GetMethod().MethodHandle.GetFunctionPointer();
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override object GetValueObject()
     {
         return this.GetMethod();
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override void SetValue(object value)
     {
         this.SetMethod((MethodBase)value);
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override ValueKind GetKind()
     {
         return ValueKind.Method;
@@ -118,7 +115,6 @@ internal sealed class ObjectReference : AbstractVariant
     {
         this.target = value;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override ValueKind GetKind()
     {
         return ValueKind.Reference;
@@ -170,14 +166,12 @@ internal sealed class ArrayValue : ArrayBase
     {
         this.index = value;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override object Value()
     {
         // Array.GetValue needs as many indices as the array has dimensions, each within bounds.
         // Otherwise it throws.
         return this.GetElements().GetValue(this.GetIndices());
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override void Value(object value)
     {
         this.GetElements().SetValue(value, this.GetIndices());
@@ -193,7 +187,6 @@ internal sealed class ArrayValue : ArrayBase
         result.SetTag(base.GetTag());
         return result;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public override ValueKind GetKind()
     {
         return ValueKind.ArrayElement;

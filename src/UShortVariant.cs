@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 internal sealed class UShortVariant : TypedValue
 {
@@ -15,13 +14,11 @@ internal sealed class UShortVariant : TypedValue
 		this.value = value;
 	}
 
-	[SpecialName]
 	public override object GetValueObject()
 	{
 		return this.GetValue();
 	}
 
-	[SpecialName]
 	public override void SetValue(object value)
 	{
 		// These explicit casts are unchecked, so they wrap instead of throwing. For example, short
@@ -76,7 +73,6 @@ internal sealed class UShortVariant : TypedValue
 		return copy;
 	}
 
-	[SpecialName]
 	public override ValueKind GetKind()
 	{
 		return ValueKind.UInt16;
