@@ -171,8 +171,7 @@ public sealed class MainForm5 : Form
     {
         // A null result comes back as null; any non-string result makes the cast throw
         // InvalidCastException.
-        string command = (string)ResourceHost.GetEngine().Evaluate(ResourceHost.GetResourceStream(), "EB)h4gtgiE", new object[] { this, str });
-        return command;
+        return (string)ResourceHost.GetEngine().Evaluate(ResourceHost.GetResourceStream(), "EB)h4gtgiE", new object[] { this, str });
     }
 
     private void GetCOMPortsInfo(int value)
@@ -600,13 +599,13 @@ internal sealed class Int16Variant : TypedValue
         {
             case ValueKind.Boolean:
                 // True becomes 1 and false becomes 0.
-                Value((short)System.Convert.ToByte(((BoolValue)a_).GetValue()));
+                Value(System.Convert.ToByte(((BoolValue)a_).GetValue()));
                 break;
             case ValueKind.Byte:
-                Value((short)((ByteVariant)a_).Value());
+                Value(((ByteVariant)a_).Value());
                 break;
             case ValueKind.SByte:
-                Value((short)((SByteVariant)a_).GetValue());
+                Value(((SByteVariant)a_).GetValue());
                 break;
             case ValueKind.Int16:
                 Value(((Int16Variant)a_).Value());

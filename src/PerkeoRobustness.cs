@@ -38,8 +38,7 @@ internal sealed class MethodReference : TypedValue
         // The tag is taken from value before the kind check. A value that is then rejected still
         // leaves its tag on this instance.
         base.SetTag(value.GetTag());
-        ValueKind ct = value.GetKind();
-        if (ct == ValueKind.Method)
+        if (value.GetKind() == ValueKind.Method)
         {
             this.SetMethod(((MethodReference)value).GetMethod());
             return this;
@@ -124,8 +123,7 @@ internal sealed class ObjectReference : AbstractVariant
         // As in the other holders, the tag is overwritten before the kind check, even when the
         // merge then throws.
         base.SetTag(value.GetTag());
-        ValueKind ct = value.GetKind();
-        if (ct == ValueKind.Reference)
+        if (value.GetKind() == ValueKind.Reference)
         {
             this.SetTarget(((ObjectReference)value).GetTarget());
             return this;
@@ -195,8 +193,7 @@ internal sealed class ArrayValue : ArrayBase
     {
         // The tag is copied from value before the kind is checked.
         base.SetTag(value.GetTag());
-        ValueKind ct = value.GetKind();
-        if (ct == ValueKind.ArrayElement)
+        if (value.GetKind() == ValueKind.ArrayElement)
         {
             ArrayValue aetc = (ArrayValue)value;
             this.SetElements(aetc.GetElements());

@@ -86,10 +86,10 @@ internal sealed class UShortVariant : TypedValue
 		switch (a.GetKind())
 		{
 		case ValueKind.Boolean:
-			this.SetValue((ushort)Convert.ToByte(((BoolValue)a).GetValue()));
+			this.SetValue(Convert.ToByte(((BoolValue)a).GetValue()));
 			break;
 		case ValueKind.Byte:
-			this.SetValue((ushort)((ByteVariant)a).Value());
+			this.SetValue(((ByteVariant)a).Value());
 			break;
 		case ValueKind.Int16:
 			this.SetValue((ushort)((Int16Variant)a).Value());
