@@ -218,9 +218,9 @@ public sealed class MainForm5 : Form
     /// The ref parameters are copied into a boxed array and copied back afterwards, because the
     /// engine can only write through the array.
     /// </summary>
-    private static void Initialize(ref string b, ref string c, ref string d, ref string e, ref string f, ref string g, ref string h, ref string i, ref string j, ref int k)
+    private static void Initialize(ref string setting1, ref string setting2, ref string setting3, ref string setting4, ref string setting5, ref string setting6, ref string setting7, ref string setting8, ref string setting9, ref int settingCount)
     {
-        object[] args = new object[] { b, c, d, e, f, g, h, i, j, k };
+        object[] args = new object[] { setting1, setting2, setting3, setting4, setting5, setting6, setting7, setting8, setting9, settingCount };
         MethodInterpreter engine = ResourceHost.GetEngine();
         Stream stream = ResourceHost.GetResourceStream();
         try
@@ -231,18 +231,18 @@ public sealed class MainForm5 : Form
         {
             // Copy-back runs even if Execute throws, so the ref targets receive whatever partial
             // values the engine left in the array.
-            b = (string)args[0];
-            c = (string)args[1];
-            d = (string)args[2];
-            e = (string)args[3];
-            f = (string)args[4];
-            g = (string)args[5];
-            h = (string)args[6];
-            i = (string)args[7];
-            j = (string)args[8];
+            setting1 = (string)args[0];
+            setting2 = (string)args[1];
+            setting3 = (string)args[2];
+            setting4 = (string)args[3];
+            setting5 = (string)args[4];
+            setting6 = (string)args[5];
+            setting7 = (string)args[6];
+            setting8 = (string)args[7];
+            setting9 = (string)args[8];
             // The last slot must still hold a boxed int; null or another type makes this unboxing
             // throw.
-            k = (int)args[9];
+            settingCount = (int)args[9];
         }
     }
 
@@ -322,9 +322,9 @@ internal sealed class Options
         return left;
     }
 
-    public void Left(int a_)
+    public void Left(int value)
     {
-        left = a_;
+        left = value;
     }
 
     public int Top()
@@ -332,9 +332,9 @@ internal sealed class Options
         return top;
     }
 
-    public void Top(int a_)
+    public void Top(int value)
     {
-        top = a_;
+        top = value;
     }
 
     public int Right()
@@ -342,9 +342,9 @@ internal sealed class Options
         return right;
     }
 
-    public void Right(int a_)
+    public void Right(int value)
     {
-        right = a_;
+        right = value;
     }
 
     public int Bottom()
@@ -352,9 +352,9 @@ internal sealed class Options
         return bottom;
     }
 
-    public void Bottom(int a_)
+    public void Bottom(int value)
     {
-        bottom = a_;
+        bottom = value;
     }
 
     public int Width()
@@ -362,9 +362,9 @@ internal sealed class Options
         return width;
     }
 
-    public void Width(int a_)
+    public void Width(int value)
     {
-        width = a_;
+        width = value;
     }
 
     public int Height()
@@ -372,9 +372,9 @@ internal sealed class Options
         return height;
     }
 
-    public void Height(int a_)
+    public void Height(int value)
     {
-        height = a_;
+        height = value;
     }
 
     public int Depth()
@@ -382,9 +382,9 @@ internal sealed class Options
         return depth;
     }
 
-    public void Depth(int a_)
+    public void Depth(int value)
     {
-        depth = a_;
+        depth = value;
     }
 
     public int Margin()
@@ -392,9 +392,9 @@ internal sealed class Options
         return margin;
     }
 
-    public void Margin(int a_)
+    public void Margin(int value)
     {
-        margin = a_;
+        margin = value;
     }
 
     public int Spacing()
@@ -402,9 +402,9 @@ internal sealed class Options
         return spacing;
     }
 
-    public void Spacing(int a_)
+    public void Spacing(int value)
     {
-        spacing = a_;
+        spacing = value;
     }
 
     public int Padding()
@@ -412,9 +412,9 @@ internal sealed class Options
         return padding;
     }
 
-    public void Padding(int a_)
+    public void Padding(int value)
     {
-        padding = a_;
+        padding = value;
     }
 
     /// <summary>
@@ -515,9 +515,9 @@ internal sealed class Int16Variant : TypedValue
         return value;
     }
 
-    public void Value(short a_)
+    public void Value(short value)
     {
-        value = a_;
+        this.value = value;
     }
 
     public override object GetValueObject()
@@ -530,46 +530,46 @@ internal sealed class Int16Variant : TypedValue
     /// becomes 4464 and ushort 40000 becomes -25536. Float and double lose their fraction toward
     /// zero, so 2.9 becomes 2.
     /// </summary>
-    public override void SetValue(object a_)
+    public override void SetValue(object value)
     {
-        if (a_ is int)
+        if (value is int)
         {
-            Value((short)(int)a_);
+            Value((short)(int)value);
             return;
         }
-        if (a_ is long)
+        if (value is long)
         {
-            Value((short)(long)a_);
+            Value((short)(long)value);
             return;
         }
-        if (a_ is ushort)
+        if (value is ushort)
         {
-            Value((short)(ushort)a_);
+            Value((short)(ushort)value);
             return;
         }
-        if (a_ is uint)
+        if (value is uint)
         {
-            Value((short)(uint)a_);
+            Value((short)(uint)value);
             return;
         }
-        if (a_ is ulong)
+        if (value is ulong)
         {
-            Value((short)(ulong)a_);
+            Value((short)(ulong)value);
             return;
         }
-        if (a_ is float)
+        if (value is float)
         {
-            Value((short)(float)a_);
+            Value((short)(float)value);
             return;
         }
-        if (a_ is double)
+        if (value is double)
         {
-            Value((short)(double)a_);
+            Value((short)(double)value);
             return;
         }
         // Other types go through Convert, which throws OverflowException when the value is out of
         // range instead of wrapping, parses strings, and returns 0 for null.
-        Value(System.Convert.ToInt16(a_));
+        Value(System.Convert.ToInt16(value));
     }
 
     public override TypedValue Clone()
@@ -587,63 +587,63 @@ internal sealed class Int16Variant : TypedValue
     }
 
     /// <summary>
-    /// This overwrites this instance with a converted copy of a_ and returns this, not a new
+    /// This overwrites this instance with a converted copy of value and returns this, not a new
     /// object.
     /// </summary>
-    public override TypedValue Merge(TypedValue a_)
+    public override TypedValue Merge(TypedValue value)
     {
         // The tag is taken before the kind is checked, so an unsupported kind still replaces the
         // tag before the exception is thrown.
-        SetTag(a_.GetTag());
-        switch (a_.GetKind())
+        SetTag(value.GetTag());
+        switch (value.GetKind())
         {
             case ValueKind.Boolean:
                 // True becomes 1 and false becomes 0.
-                Value(System.Convert.ToByte(((BoolValue)a_).GetValue()));
+                Value(System.Convert.ToByte(((BoolValue)value).GetValue()));
                 break;
             case ValueKind.Byte:
-                Value(((ByteVariant)a_).Value());
+                Value(((ByteVariant)value).Value());
                 break;
             case ValueKind.SByte:
-                Value(((SByteVariant)a_).GetValue());
+                Value(((SByteVariant)value).GetValue());
                 break;
             case ValueKind.Int16:
-                Value(((Int16Variant)a_).Value());
+                Value(((Int16Variant)value).Value());
                 break;
             case ValueKind.Int32:
-                Value((short)((Int32Variant)a_).GetValue());
+                Value((short)((Int32Variant)value).GetValue());
                 break;
             case ValueKind.Int64:
-                Value((short)((Int64Value)a_).GetValue());
+                Value((short)((Int64Value)value).GetValue());
                 break;
             case ValueKind.Decimal:
                 // Decimal goes through Convert, so it rounds to the nearest even value (2.5m
                 // becomes 2) and throws OverflowException outside -32768..32767 instead of
                 // wrapping.
-                Value(System.Convert.ToInt16(((DecimalVariant)a_).GetValue()));
+                Value(System.Convert.ToInt16(((DecimalVariant)value).GetValue()));
                 break;
             case ValueKind.UInt16:
-                Value((short)((UShortVariant)a_).GetValue());
+                Value((short)((UShortVariant)value).GetValue());
                 break;
             case ValueKind.UInt32:
-                Value((short)((UInt32Variant)a_).GetValue());
+                Value((short)((UInt32Variant)value).GetValue());
                 break;
             case ValueKind.UInt64:
-                Value((short)((UInt64Variant)a_).Value());
+                Value((short)((UInt64Variant)value).Value());
                 break;
             case ValueKind.Double:
-                Value((short)((DoubleValue)a_).GetValue());
+                Value((short)((DoubleValue)value).GetValue());
                 break;
             case ValueKind.Single:
-                Value((short)((FloatValue)a_).GetValue());
+                Value((short)((FloatValue)value).GetValue());
                 break;
             case ValueKind.IntPtr:
-                Value((short)(int)((IntPtrVariant)a_).GetValue());
+                Value((short)(int)((IntPtrVariant)value).GetValue());
                 break;
             case ValueKind.Char:
                 // A char above 32767 throws OverflowException here, unlike the wrapping casts in
                 // the other cases.
-                Value(System.Convert.ToInt16(((CharVariant)a_).GetValue()));
+                Value(System.Convert.ToInt16(((CharVariant)value).GetValue()));
                 break;
             default:
                 // Any kind not listed above is rejected.

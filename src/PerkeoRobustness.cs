@@ -195,10 +195,10 @@ internal sealed class ArrayValue : ArrayBase
         base.SetTag(value.GetTag());
         if (value.GetKind() == ValueKind.ArrayElement)
         {
-            ArrayValue aetc = (ArrayValue)value;
-            this.SetElements(aetc.GetElements());
-            this.SetIndices(aetc.GetIndices());
-            this.vx(aetc.vx());
+            ArrayValue source = (ArrayValue)value;
+            this.SetElements(source.GetElements());
+            this.SetIndices(source.GetIndices());
+            this.vx(source.vx());
             return this;
         }
         throw new ArgumentOutOfRangeException();

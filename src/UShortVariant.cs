@@ -78,59 +78,59 @@ internal sealed class UShortVariant : TypedValue
 		return ValueKind.UInt16;
 	}
 
-	public override TypedValue Merge(TypedValue a)
+	public override TypedValue Merge(TypedValue value)
 	{
 		// The tag is copied before the kind check, so it has already changed when an unsupported
 		// kind throws below.
-		this.SetTag(a.GetTag());
-		switch (a.GetKind())
+		this.SetTag(value.GetTag());
+		switch (value.GetKind())
 		{
 		case ValueKind.Boolean:
-			this.SetValue(Convert.ToByte(((BoolValue)a).GetValue()));
+			this.SetValue(Convert.ToByte(((BoolValue)value).GetValue()));
 			break;
 		case ValueKind.Byte:
-			this.SetValue(((ByteVariant)a).Value());
+			this.SetValue(((ByteVariant)value).Value());
 			break;
 		case ValueKind.Int16:
-			this.SetValue((ushort)((Int16Variant)a).Value());
+			this.SetValue((ushort)((Int16Variant)value).Value());
 			break;
 		case ValueKind.Int32:
-			this.SetValue((ushort)((Int32Variant)a).GetValue());
+			this.SetValue((ushort)((Int32Variant)value).GetValue());
 			break;
 		case ValueKind.SByte:
-			this.SetValue((ushort)((SByteVariant)a).GetValue());
+			this.SetValue((ushort)((SByteVariant)value).GetValue());
 			break;
 		case ValueKind.UInt16:
-			this.SetValue(((UShortVariant)a).GetValue());
+			this.SetValue(((UShortVariant)value).GetValue());
 			break;
 		case ValueKind.UInt32:
-			this.SetValue((ushort)((UInt32Variant)a).GetValue());
+			this.SetValue((ushort)((UInt32Variant)value).GetValue());
 			break;
 		case ValueKind.Int64:
-			this.SetValue((ushort)((Int64Value)a).GetValue());
+			this.SetValue((ushort)((Int64Value)value).GetValue());
 			break;
 		case ValueKind.UInt64:
-			this.SetValue((ushort)((UInt64Variant)a).Value());
+			this.SetValue((ushort)((UInt64Variant)value).Value());
 			break;
 		case ValueKind.Decimal:
 			// Decimal goes through Convert, which rounds and throws on overflow. So 70000m throws,
 			// while the same value through a cast would wrap.
-			this.SetValue(Convert.ToUInt16(((DecimalVariant)a).GetValue()));
+			this.SetValue(Convert.ToUInt16(((DecimalVariant)value).GetValue()));
 			break;
 		case ValueKind.Char:
-			this.SetValue(Convert.ToUInt16(((CharVariant)a).GetValue()));
+			this.SetValue(Convert.ToUInt16(((CharVariant)value).GetValue()));
 			break;
 		case ValueKind.IntPtr:
-			this.SetValue((ushort)((int)((IntPtrVariant)a).GetValue()));
+			this.SetValue((ushort)((int)((IntPtrVariant)value).GetValue()));
 			break;
 		case ValueKind.UIntPtr:
-			this.SetValue((ushort)((uint)((UIntPtrValue)a).GetValue()));
+			this.SetValue((ushort)((uint)((UIntPtrValue)value).GetValue()));
 			break;
 		case ValueKind.Single:
-			this.SetValue((ushort)((FloatValue)a).GetValue());
+			this.SetValue((ushort)((FloatValue)value).GetValue());
 			break;
 		case ValueKind.Double:
-			this.SetValue((ushort)((DoubleValue)a).GetValue());
+			this.SetValue((ushort)((DoubleValue)value).GetValue());
 			break;
 		default:
 		case ValueKind.Object:
